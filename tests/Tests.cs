@@ -33,11 +33,12 @@ namespace _0402TestProje.Tests
             Directory.SetCurrentDirectory(dir);
         }
 
-        static XmlRead Read()
+        // Reads config.xml and gives the path in the three forms that XmlRead fills.
+        static string[] Read()
         {
             XmlRead xmlRead = new XmlRead();
             xmlRead.Metod();
-            return xmlRead;
+            return new[] { xmlRead.pathxml, xmlRead.DRootxml, xmlRead.DRoot1xml };
         }
 
         [Fact]
@@ -83,8 +84,7 @@ namespace _0402TestProje.Tests
         public void ReadGivesTheStoredPathInItsThreeForms()
         {
             NewWorkingFolder(withConfig: true);
-            XmlRead xmlRead = Read();
-            Assert.Equal(new[] { @"C:\\www", "C:/www", @"C:\www" }, new[] { xmlRead.pathxml, xmlRead.DRootxml, xmlRead.DRoot1xml });
+            Assert.Equal(new[] { @"C:\\www", "C:/www", @"C:\www" }, Read());
         }
 
         [Fact]
@@ -92,8 +92,7 @@ namespace _0402TestProje.Tests
         {
             NewWorkingFolder(withConfig: true);
             new XmlWrite().Metod(@"D:\\sites\\web");
-            XmlRead xmlRead = Read();
-            Assert.Equal(new[] { @"D:\\sites\\web", "D:/sites/web", @"D:\sites\web" }, new[] { xmlRead.pathxml, xmlRead.DRootxml, xmlRead.DRoot1xml });
+            Assert.Equal(new[] { @"D:\\sites\\web", "D:/sites/web", @"D:\sites\web" }, Read());
         }
 
         [Fact]
@@ -102,10 +101,9 @@ namespace _0402TestProje.Tests
             NewWorkingFolder();
             using (MessageCloser closer = new MessageCloser())
             {
-                XmlRead xmlRead = Read();
+                Assert.Equal(new string[3], Read());
                 new XmlWrite().Metod(@"D:\\sites");
                 Assert.Equal(2, closer.Closed);
-                Assert.Equal(new string[3], new[] { xmlRead.pathxml, xmlRead.DRootxml, xmlRead.DRoot1xml });
             }
             Assert.False(File.Exists("config.xml"));
         }
