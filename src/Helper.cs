@@ -12,23 +12,22 @@ namespace _0402TestProje
         public static void virtual_host_selected_folder(string curItem)
         {
             bool virtual_host_found = false;
-            // A block only matches if its body holds no '<' character, since [^<]* stops at the
-            // first one; blocks with nested tags such as Directory are skipped.
-            string virtual_host_pattern = "<VirtualHost [^>]*>([^<]*)</VirtualHost>";
+            // The body runs to the block's first closing tag, so nested tags such as Directory are kept in it.
+            string virtual_host_pattern = "<VirtualHost [^>]*>([\\s\\S]*?)</VirtualHost>";
             string pattern = "DocumentRoot.*";
             StreamReader sr = new StreamReader(HTTPD_VHOSTS_CONF_PATH);
             string virtual_host_value = sr.ReadToEnd();
+            sr.Close();
 
             foreach (Match matches in Regex.Matches(virtual_host_value, virtual_host_pattern, RegexOptions.IgnoreCase))
             {
-                // Plain substring test, so a name that is part of another site's block text also
-                // matches; the first such block wins.
-                if (matches.Value.Contains(curItem))
+                // The name must stand whole, not as part of another name such as www.site or mysite.
+                if (Regex.IsMatch(matches.Value, @"(?<![\w.-])" + Regex.Escape(curItem) + @"(?![\w.-])"))
                 {
                     Regex rg = new Regex(pattern);
                     Match match = rg.Match(matches.Value);
-                    // If no DocumentRoot line is in the block, the value is empty and
-                    // Process.Start receives an empty string.
+                    // A block without a DocumentRoot line has no folder to open.
+                    if (!match.Success) continue;
                     string dir = match.Value;
                     // For example, 'DocumentRoot "C:/www/site"' becomes '"C:\www\site"' after
                     // these steps; surrounding quotes are kept.

@@ -51,7 +51,7 @@ namespace _0402TestProje.Tests
             {
                 File.WriteAllText(site + ".sh", "#!/bin/sh\ntouch " + site + ".mark\n");
                 Process.Start("chmod", "+x " + site + ".sh").WaitForExit();
-                hosts += "<VirtualHost *:80>\n DocumentRoot " + Path.GetFullPath(site + ".sh") + "\n ServerName " + site + ".test\n</VirtualHost>\n";
+                hosts += "<VirtualHost *:80>\n DocumentRoot " + Path.GetFullPath(site + ".sh") + "\n ServerName " + site + ".test\n <Directory x>\n </Directory>\n</VirtualHost>\n";
             }
             File.WriteAllText("C:/xampp/apache/conf/extra/httpd-vhosts.conf", hosts);
             using (MessageCloser closer = new MessageCloser())
