@@ -18,8 +18,8 @@ namespace _0402TestProje
                 doc_read.Load("config.xml");
                 // Every item element is read, but each pass overwrites the fields, so only the
                 // last item's path remains.
-                XmlNodeList XmlNode = doc_read.GetElementsByTagName("item");
-                foreach (XmlNode node in XmlNode)
+                XmlNodeList itemNodes = doc_read.GetElementsByTagName("item");
+                foreach (XmlNode node in itemNodes)
                 {
                     pathxml = node["path"].InnerText;
                     // Turns doubled backslashes into single separators: "C:\\www" gives "C:/www"

@@ -7,21 +7,21 @@ namespace _0402TestProje
     {
         //Xml e yazma işlenimi yapılıyor
 
-        public void Metod(string Combo2)
+        public void Metod(string path)
         {        
             try
             {
-                XmlDocument docmnt_wrte = new XmlDocument();
-                docmnt_wrte.XmlResolver = null;
-                docmnt_wrte.Load("config.xml");
-                XmlNodeList charNodes = docmnt_wrte.GetElementsByTagName("item");
-                foreach (XmlNode node in charNodes)
+                XmlDocument doc_write = new XmlDocument();
+                doc_write.XmlResolver = null;
+                doc_write.Load("config.xml");
+                XmlNodeList itemNodes = doc_write.GetElementsByTagName("item");
+                foreach (XmlNode node in itemNodes)
                 {
                     // The same path is written into every item element, and an item without a path
                     // child throws and aborts the save.
-                    node["path"].InnerText = Combo2;
+                    node["path"].InnerText = path;
                 }
-                docmnt_wrte.Save("config.xml");
+                doc_write.Save("config.xml");
             }
             catch
             {
