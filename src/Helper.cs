@@ -9,7 +9,7 @@ namespace _0402TestProje
 {
     class Helper : ConfigDefinitions
     {
-        public static void virtual_host_selected_folder(string curItem)
+        public static void virtual_host_selected_folder(string domain)
         {
             bool virtual_host_found = false;
             // The body runs to the block's first closing tag, so nested tags such as Directory are kept in it.
@@ -19,13 +19,13 @@ namespace _0402TestProje
             string virtual_host_value = sr.ReadToEnd();
             sr.Close();
 
-            foreach (Match matches in Regex.Matches(virtual_host_value, virtual_host_pattern, RegexOptions.IgnoreCase))
+            foreach (Match virtual_host_block in Regex.Matches(virtual_host_value, virtual_host_pattern, RegexOptions.IgnoreCase))
             {
                 // The name must stand whole, not as part of another name such as www.site or mysite.
-                if (Regex.IsMatch(matches.Value, @"(?<![\w.-])" + Regex.Escape(curItem) + @"(?![\w.-])"))
+                if (Regex.IsMatch(virtual_host_block.Value, @"(?<![\w.-])" + Regex.Escape(domain) + @"(?![\w.-])"))
                 {
                     Regex rg = new Regex(pattern);
-                    Match match = rg.Match(matches.Value);
+                    Match match = rg.Match(virtual_host_block.Value);
                     // A block without a DocumentRoot line has no folder to open.
                     if (!match.Success) continue;
                     string dir = match.Value;
