@@ -24,8 +24,7 @@ namespace _0402TestProje
                 // The name must stand whole, not as part of another name such as www.site or mysite.
                 if (Regex.IsMatch(virtual_host_block.Value, @"(?<![\w.-])" + Regex.Escape(domain) + @"(?![\w.-])"))
                 {
-                    Regex rg = new Regex(pattern);
-                    Match match = rg.Match(virtual_host_block.Value);
+                    Match match = Regex.Match(virtual_host_block.Value, pattern);
                     // A block without a DocumentRoot line has no folder to open.
                     if (!match.Success) continue;
                     string dir = match.Value;
